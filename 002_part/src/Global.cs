@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public partial class Global : MonoBehaviour {
+
+	static Global(){
+		loadLevel = "level_selection";
+		homeAd = true;
+		runCode = true;
+	}
+
+	/// <summary>
+	/// Clears session flags only; loadLevel, homeAd and runCode keep their values.
+	/// </summary>
+	public static void reset () {
+		getReward = false;
+		dialog = false;
+		showAd = false;
+		gamePause = false;
+		gameFailed = false;
+	}
+
+}
