@@ -166,6 +166,18 @@ public class mainmenu : MonoBehaviour
 		}
 	}
 	
+	public virtual void OnGUI()
+	{
+		if(loadingStatus)
+		{
+			GUI.DrawTexture(new Rect(0, 0, SW, SH), loading);
+			if(@async == null)
+			{
+				@async = Application.LoadLevelAsync(Global.loadLevel);
+			}
+		}
+	}
+	
 	public virtual void action_up()
 	{
 		ButtonType _switch4 = btnsType;
@@ -175,7 +187,6 @@ public class mainmenu : MonoBehaviour
 		{
 			if(_switch4 == ButtonType.Play)
 			{
-				// Play only sets loadingStatus; nothing shown here reads it to start loading.
 				loadingStatus = true;
 				break;
 			}

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class Global : MonoBehaviour {
 
+	public static string loadLevel;
+	public static bool homeAd, runCode, getReward, dialog, showAd, gamePause, gameFailed;
+
 	static Global(){
 		loadLevel = "level_selection";
 		homeAd = true;
