@@ -53,7 +53,7 @@ public class mainmenu : MonoBehaviour
 	public GameObject menu;
 	public GameObject setting_window;
 	
-	public AsyncOperation @async;
+	public AsyncOperation async;
 	
 	public GameObject creditgobj;
 	public GameObject Help_obj;
@@ -92,15 +92,12 @@ public class mainmenu : MonoBehaviour
 		
 		if(Input.touchCount > 0)
 		{
-			int i1 = 0;
-			Touch[] tArray = Input.touches;
-			int ub = tArray.Length;
-			int number;
+			int i = 0;
+			Touch[] touches = Input.touches;
 			
-			while(i1 < ub)
+			while(i < touches.Length)
 			{
-				number = i1;
-				Touch touch = tArray[number];
+				Touch touch = touches[i];
 				if(touch.phase == TouchPhase.Began)
 				{
 					// isEnd is static, so any button seeing a touch begin or end flips it for all
@@ -108,8 +105,8 @@ public class mainmenu : MonoBehaviour
 					isEnd = false;
 					if(btn_gui.HitTest(touch.position))
 					{
-						UnityEngine.Debug.Log("Clicked");
-						btn_gui.texture = btn_slctr_txture as Texture;
+						Debug.Log("Clicked");
+						btn_gui.texture = btn_slctr_txture;
 					}
 				}
 				else if(touch.phase == TouchPhase.Ended)
@@ -120,14 +117,11 @@ public class mainmenu : MonoBehaviour
 					// open; the texture resets even when it misses.
 					if(btn_gui.HitTest(touch.position) && !is_child_window_show)
 					{
-						if(is_child_window_show == false) 
-						{
-							this.action_up();
-						}
+						this.action_up();
 					}
-					btn_gui.texture = btn_nrml_txture as Texture;
+					btn_gui.texture = btn_nrml_txture;
 				}
-				i1++;
+				i++;
 			}
 		}
 	}
@@ -171,35 +165,34 @@ public class mainmenu : MonoBehaviour
 		if(loadingStatus)
 		{
 			GUI.DrawTexture(new Rect(0, 0, SW, SH), loading);
-			if(@async == null)
+			if(async == null)
 			{
-				@async = Application.LoadLevelAsync(Global.loadLevel);
+				async = Application.LoadLevelAsync(Global.loadLevel);
 			}
 		}
 	}
 	
 	public virtual void action_up()
 	{
-		ButtonType _switch4 = btnsType;
 		// The do/while(false) acts as a switch; MoreApps has no break but no later branch can
 		// match, so nothing else runs.
 		do
 		{
-			if(_switch4 == ButtonType.Play)
+			if(btnsType == ButtonType.Play)
 			{
 				loadingStatus = true;
 				break;
 			}
-			else if(_switch4 == ButtonType.Setting)
+			else if(btnsType == ButtonType.Setting)
 			{
 				menu.SetActive(false);
 				break;
 			}
-			else if(_switch4 == ButtonType.MoreApps)
+			else if(btnsType == ButtonType.MoreApps)
 			{
 				Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
 			}
-			else if(_switch4 == ButtonType.Rateus)
+			else if(btnsType == ButtonType.Rateus)
 			{
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.racing.game");
 				break;
